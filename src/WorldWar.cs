@@ -1,0 +1,696 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using RDR2;
+using RDR2.Native;
+using RDR2.UI;
+using RDR2.Math;
+using System.Drawing;
+using static RDR2.UI.Screen;
+using static RDR2.Native.GRAPHICS;
+using static RDR2.Native.PED;
+using static RDR2.Native.STREAMING;
+using static RDR2.Native.PLAYER;
+using static RDR2.Native.ENTITY;
+using static RDR2.Native.MISC;
+
+namespace WorldWar
+{
+    public partial class WorldWar : Script
+    {
+        /// <summary>
+        /// Two-call spawner: each call advances a two-step state kept in badstage, so one enemy
+        /// takes two calls, the first creating the ped and the second configuring it and adding it
+        /// to pedlist. The return value is always null because retped is never assigned.
+        /// </summary>
+        Ped returnspawnenemy(Vector3 pos, float heading)
+        {
+            Ped retped = null;
+
+            // First step: only creates the ped and arms the second step. If the model fails to
+            // load or is not in the game files, badstage stays false and the next call tries
+            // again.
+            if (badstage == false)
+            {
+                var model2 = new Model("mp_male");
+                // Waits up to 10000 ms for the model to stream in before the validity check below.
+                model2.Request(10000);
+                if (model2.IsValid && model2.IsInCdImage)
+                {
+                    badped = World.CreatePed(model2, pos, heading);
+                    // Rolled here and read on the following call, so the loadout decision is fixed
+                    // at creation time.
+                    rand1 = GET_RANDOM_INT_IN_RANGE(0, 10);
+                    badstage = true;
+                }
+            }
+            else
+            {
+                // Second step: if the ped created on the previous call no longer exists, badstage
+                // stays true and every later call lands here without creating anything.
+                if (DOES_ENTITY_EXIST(badped))
+                {
+                    badped.Speed = 0.6f;
+                    // Putting the ped in the "badder" relationship group is what makes the combat
+                    // task below pick targets, because FightAgainstHatedTargets only acts on
+                    // groups this one hates.
+                    badped.RelationshipGroup = GET_HASH_KEY("badder");
+                    badped.SetConfigFlag(ePedScriptConfigFlags.AggressiveGuardLineOfSightFromAnyPoint, true);
+                    badped.Task.FightAgainstHatedTargets(99999f);
+                    badped.Weapons.Select(1999408598u);
+                    _SET_PED_DESIRED_LOCO_FOR_MODEL(badped, "casual");
+                    _SET_PED_DESIRED_LOCO_MOTION_TYPE(badped, "default_brave");
+                    badped.LodDistance = 500;
+                    // rand1 comes from the range 0 to 9, so values 0 to 3 give about a 4 in 10
+                    // chance of the extra 900 rounds.
+                    if (rand1 < 4)
+                    {
+                        badped.Weapons.Give(1999408598u, 900);
+                    }
+
+                    badped.SetConfigFlag(ePedScriptConfigFlags.MarkAsNeverNetworked, true);
+                    // listlength is kept as a separate counter beside pedlist, so both must change
+                    // together or code that reads the count will disagree with the list.
+                    listlength = listlength + 1;
+                    pedlist.Add(badped);
+
+                    // Resetting here lets the next call start a new ped; pairs of calls must not
+                    // be interleaved with other callers of badped.
+                    badstage = false;
+                }
+            }
+            return retped;
+        }
+
+        /// <summary>
+        /// Same two-call state machine as returnspawnenemy, sharing badstage, badped and rand1, so
+        /// calls to the two methods advance the same state.
+        /// </summary>
+        void spawnenemy(Vector3 pos, float heading)
+        {
+
+            if (badstage == false)
+            {
+                var model2 = new Model("mp_male");
+                model2.Request(10000);
+                if (model2.IsValid && model2.IsInCdImage)
+                {
+                    badped = World.CreatePed(model2, pos, heading);
+                    rand1 = GET_RANDOM_INT_IN_RANGE(0, 10);
+                    badstage = true;
+                }
+            }
+            else
+            {
+                if (DOES_ENTITY_EXIST(badped))
+                {
+                    badped.Speed = 0.6f;
+                    badped.RelationshipGroup = GET_HASH_KEY("badder");
+                    badped.SetConfigFlag(ePedScriptConfigFlags.AggressiveGuardLineOfSightFromAnyPoint, true);
+                    badped.Task.FightAgainstHatedTargets(99999f);
+                    badped.Weapons.Select(1999408598u);
+                    _SET_PED_DESIRED_LOCO_FOR_MODEL(badped, "casual");
+                    _SET_PED_DESIRED_LOCO_MOTION_TYPE(badped, "default_brave");
+                    badped.LodDistance = 500;
+                    if (rand1 < 4)
+                    {
+                        badped.Weapons.Give(1999408598u, 900);
+                    }
+
+                    badped.SetConfigFlag(ePedScriptConfigFlags.MarkAsNeverNetworked, true);
+                    listlength = listlength + 1;
+                    pedlist.Add(badped);
+
+                    badstage = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// loot1blip is overwritten on every call, so it always refers to the most recent blip,
+        /// whether or not that blip was listed.
+        /// </summary>
+        void spawnblip(Vector3 c, eBlipSprite blipt, string name, bool addtolist)
+        {
+            loot1blip = World.CreateBlip(c);
+            loot1blip.Label = name;
+            loot1blip.Sprite = blipt;
+            if (addtolist == true)
+            {
+                bliplist.Add(loot1blip);
+                // IndexOf searches from the front, so right after an Add this is the last index
+                // unless the same blip was already in the list.
+                lastblipindex = bliplist.IndexOf(loot1blip);
+            }
+        }
+
+        /// <summary>
+        /// Key handler raised through the forms key event rather than the script tick, so it only
+        /// flags state for the tick loop to act on.
+        /// </summary>
+        void onKeyDown(object sender, KeyEventArgs e)
+        {
+            if (m8t == true)
+            {
+                if (e.KeyCode == Keys.F1)
+                {
+                    dasda = 1;
+                }
+            }
+
+            if (e.KeyCode == Keys.E)
+            {
+                // The E key only opens the interaction from the two idle states -1 and 345564. In
+                // both cases the player must stand within 5.9 units of odrisped, and holdcheck is
+                // reset before moving to 12131.
+                if (mai == -1)
+                {
+                    if (Game.Player.Character.Position.DistanceTo(odrisped.Position) < 5.9f)
+                    {
+                        holdcheck = 0;
+                        mai = 12131;
+                    }
+                }
+                if (mai == 345564)
+                {
+                    if (Game.Player.Character.Position.DistanceTo(odrisped.Position) < 5.9f)
+                    {
+                        holdcheck = 0;
+                        mai = 12131;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Picks spawn1 at random from a fixed list for the given map: three points for map 0 and
+        /// two for map 1. Any other map value leaves spawn1 unchanged.
+        /// </summary>
+        void setrandzone(int map)
+        {
+            if (map == 0)
+            {
+                // The upper bound is exclusive, giving 0 to 2, which matches the three branches
+                // below.
+                int rand = GET_RANDOM_INT_IN_RANGE(0, 3);
+                if (rand == 0)
+                {
+                    spawn1 = new Vector3(1506.178f, -1880.102f, 52.69316f);
+                }
+                if (rand == 1)
+                {
+                    spawn1 = new Vector3(1357.147f, -1691.37f, 67.54311f);
+                }
+                if (rand == 2)
+                {
+                    spawn1 = new Vector3(1469.245f, -1660.82f, 66.98997f);
+                }
+            }
+            if (map == 1)
+            {
+                int rand = GET_RANDOM_INT_IN_RANGE(0, 2);
+                if (rand == 0)
+                {
+                    spawn1 = new Vector3(1795.606f, 2066.65f, 269.6621f);
+                }
+                if (rand == 1)
+                {
+                    spawn1 = new Vector3(1862.723f, 1918.903f, 235.91f);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same point lists as setrandzone but writes spawn2. Both draws are independent, so the
+        /// ally and enemy zones can land on the same point.
+        /// </summary>
+        void setrandzoneally(int map)
+        {
+            if (map == 0)
+            {
+                int rand = GET_RANDOM_INT_IN_RANGE(0, 3);
+                if (rand == 0)
+                {
+                    spawn2 = new Vector3(1506.178f, -1880.102f, 52.69316f);
+                }
+                if (rand == 1)
+                {
+                    spawn2 = new Vector3(1357.147f, -1691.37f, 67.54311f);
+                }
+                if (rand == 2)
+                {
+                    spawn2 = new Vector3(1469.245f, -1660.82f, 66.98997f);
+                }
+            }
+            if (map == 1)
+            {
+                int rand = GET_RANDOM_INT_IN_RANGE(0, 2);
+                if(rand == 0)
+                {
+                    spawn2 = new Vector3(1795.606f, 2066.65f, 269.6621f);
+                }
+                if (rand == 1)
+                {
+                    spawn2 = new Vector3(1862.723f, 1918.903f, 235.91f);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Detects a held weapon-select input: the control must still be pressed after a 300 ms
+        /// wait. The flag then stays set for 200 ms of game time before it can clear.
+        /// </summary>
+        void doubletap()
+        {
+            if (doubletapped == true)
+            {
+                if (Game.GameTime > waitresetdoubletap)
+                {
+                    doubletapped = false;
+                }
+            }
+            else
+            {
+                if (Game.IsControlPressed(eInputType.SelectWeapon))
+                {
+                    // Wait yields the whole script for 300 ms, so nothing else in this script runs
+                    // during the check.
+                    Wait(300);
+                    if (Game.IsControlPressed(eInputType.SelectWeapon))
+                    {
+                        waitresetdoubletap = Game.GameTime + 200;
+                        doubletapped = true;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// line_to_edit is 1-based. 1 writes index 0, and 0 or a value past the end throws
+        /// IndexOutOfRangeException. The whole file is read and rewritten, so it must exist.
+        /// </summary>
+        static void lineChanger(string newText, string fileName, int line_to_edit)
+        {
+            string[] arrLine = File.ReadAllLines(fileName);
+            arrLine[line_to_edit - 1] = newText;
+            File.WriteAllLines(fileName, arrLine);
+        }
+
+        void substitle(string text)
+        {
+            if (debugdisablesubs == false)
+            {
+                PrintSubtitle(text);
+            }
+        }
+
+        /// <summary>
+        /// The text is drawn before the box sprite, so depending on draw order the box may cover
+        /// the text. Both use pointf and fas, which are set elsewhere.
+        /// </summary>
+        void DrawMeatMessage (string message)
+        {
+                TextElement Text1 = new TextElement(message, pointf, 0.4f);
+                Text1.Draw();
+                // Alpha 235 out of 255 gives a nearly opaque black backing.
+                Sprite boxprite = new Sprite("generic_textures", "inkroller_1a", new SizeF(290f, 75f), fas, Color.FromArgb(235, Color.Black));
+                boxprite.Draw();
+        }
+
+        /// <summary>
+        /// The "m8tbad" group is set to like the player's group before arming odrisped, so the
+        /// newly armed ped is not treated as hostile.
+        /// </summary>
+        void givegunndun(uint hash, int ammo)
+        {
+            World.SetRelationshipBetweenGroups(eRelationshipType.Like, GET_HASH_KEY("m8tbad"), Game.Player.Character.RelationshipGroup);
+            odrisped.Weapons.Give(hash, ammo);
+            // The short pause lets the weapon give finish before Select; selecting in the same
+            // frame may not find the weapon yet.
+            Wait(100);
+            odrisped.Weapons.Select(hash);
+            possetint = 7000;
+        }
+
+        void drawstring()
+        {
+
+            Text1.Draw();
+        }
+        /// <summary>
+        /// Draws prompt lines 2 to 9 only, without line 1 or the background box.
+        /// </summary>
+        void sad ()
+        {
+            Text2.Draw();
+            Text3.Draw();
+            Text4.Draw();
+            Text5.Draw();
+            Text6.Draw();
+            Text7.Draw();
+            Text8.Draw();
+            Text9.Draw();
+        }
+
+        /// <summary>
+        /// The element is created enabled; the two true flags are passed to the TextElement
+        /// constructor as given.
+        /// </summary>
+        TextElement SetString(PointF xy, string text, float size, Color color)
+        {
+            TextElement Text = new TextElement(text, xy, size, color, Alignment.Left, true, true);
+            Text.Enabled = true;
+            return Text;
+        }
+        /// <summary>
+        /// Lines 1 to 3 are rebuilt from the arguments on every call, but lines 4 to 9 keep
+        /// whatever text was set on them before. Counts outside 1 to 9 draw only the box.
+        /// </summary>
+        void draws(string text1, string text2, string text3, int howmanyprompts)
+        {
+            boxprite.Draw();
+            // The rows are 30 pixels apart starting at y 170, so row n sits at 170 + 30·(n−1); row
+            // 3 is at 230.
+            Text1 = SetString(new PointF(135, 170), text1, 0.35f, Color.White);
+            Text2 = SetString(new PointF(135, 200), text2, 0.35f, Color.White);
+            Text3 = SetString(new PointF(135, 230), text3, 0.35f, Color.White);
+            if (howmanyprompts == 1)
+            {
+                Text1.Draw();
+            }
+            if (howmanyprompts == 2)
+            {
+                Text1.Draw();
+                Text2.Draw();
+            }
+            if (howmanyprompts == 3)
+            {
+                Text1.Draw();
+                Text2.Draw();
+                Text3.Draw();
+            }
+            if (howmanyprompts == 4)
+            {
+                Text1.Draw();
+                Text2.Draw();
+                Text3.Draw();
+                Text4.Draw();
+            }
+            if (howmanyprompts == 5)
+            {
+                Text1.Draw();
+                Text2.Draw();
+                Text3.Draw();
+                Text4.Draw();
+                Text5.Draw();
+            }
+            if (howmanyprompts == 6)
+            {
+                Text1.Draw();
+                Text2.Draw();
+                Text3.Draw();
+                Text4.Draw();
+                Text5.Draw();
+                Text6.Draw();
+            }
+            if (howmanyprompts == 7)
+            {
+                Text1.Draw();
+                Text2.Draw();
+                Text3.Draw();
+                Text4.Draw();
+                Text5.Draw();
+                Text6.Draw();
+                Text7.Draw();
+            }
+            if (howmanyprompts == 8)
+            {
+                Text1.Draw();
+                Text2.Draw();
+                Text3.Draw();
+                Text4.Draw();
+                Text5.Draw();
+                Text6.Draw();
+                Text7.Draw();
+                Text8.Draw();
+            }
+            if (howmanyprompts == 9)
+            {
+                Text1.Draw();
+                Text2.Draw();
+                Text3.Draw();
+                Text4.Draw();
+                Text5.Draw();
+                Text6.Draw();
+                Text7.Draw();
+                Text8.Draw();
+                Text9.Draw();
+            }
+        }
+
+        /// <summary>
+        /// Draws a red highlight bar at x 95 and the given y. A new sprite is allocated each call,
+        /// so this runs per frame.
+        /// </summary>
+        void drawsel(float pos)
+        {
+            boxpritesel = new Sprite("generic_textures", "inkroller_1a", new SizeF(290, 30f), new PointF(95f, pos), Color.FromArgb(235, Color.Red));
+            boxpritesel.Draw();
+        }
+
+ 
+
+        /// <summary>
+        /// Each returnspawnenemy call currently returns null, so the ClearTasks calls on temped
+        /// will throw unless temped becomes non-null elsewhere. The method also needs two calls per
+        /// ped; four calls here give two creation steps and two configuration steps.
+        /// </summary>
+        void swampboatspawn()
+        {
+
+            temped = returnspawnenemy(new Vector3(2308.622f, -329.0553f, 42.00544f), 44.06137f);
+            temped.Task.ClearTasks(true);
+            temped = returnspawnenemy(new Vector3(2308.766f, -328.6567f, 44.53475f), 48.32996f);
+            temped.Task.ClearTasks(true);
+            temped =  returnspawnenemy(new Vector3(2305.743f, -336.0261f, 41.93882f), 176.3441f);
+            temped.Task.ClearTasks(true);
+            temped =  returnspawnenemy(new Vector3(2308.551f, -343.4087f, 42.72284f), 223.3f);
+            temped.Task.ClearTasks(true);
+        }
+
+        /// <summary>
+        /// Five calls advance the shared two-step spawner, so they do not create five separately
+        /// configured peds in one pass.
+        /// </summary>
+        void spawnmainswamp()
+        {
+            temped = returnspawnenemy(new Vector3(2415.409f, -922.7526f, 42.18048f), 166.8618f);
+            temped = returnspawnenemy(new Vector3(2433.232f, -917.6932f, 41.6178f), 94.13973f);
+            temped = returnspawnenemy(new Vector3(2437.753f, -914.5434f, 41.54479f), 275.2649f);
+            temped = returnspawnenemy(new Vector3(2463.585f, -896.1458f, 42.25134f), 57.31356f);
+            temped = returnspawnenemy(new Vector3(2452.184f, -902.1816f, 41.82688f), 113.6868f);
+
+        }
+
+        void spawnsideswampriver()
+        {
+            temped = returnspawnenemy(new Vector3(2703.354f, -239.2041f, 41.76449f), 60.7051f);
+            temped = returnspawnenemy(new Vector3(2713.324f, -246.9135f, 41.80795f), 120.5083f);
+            temped = returnspawnenemy(new Vector3(2738.391f, -247.9285f, 42.08923f), 153.4419f);
+            temped = returnspawnenemy(new Vector3(2739.535f, -238.0461f, 42.1581f), 134.4225f);
+            temped = returnspawnenemy(new Vector3(2739.128f, -231.4252f, 42.09209f), 146.4265f);
+
+        }
+
+        /// <summary>
+        /// Does nothing when fadeoutsenabled is false, so callers must not depend on the screen
+        /// actually changing. time is the fade duration.
+        /// </summary>
+        void fade(bool fadein, int time)
+        {
+            if (fadeoutsenabled == true)
+            {
+                if (fadein)
+                {
+                    Game.FadeScreenIn(time);
+                }
+                else
+                {
+                    Game.FadeScreenOut(time);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the beach camps. Every piece goes into proplist, but the supply boxes are created
+        /// through their own helpers.
+        /// </summary>
+        void spawnguarmarbeach()
+        {
+            spawnproptolist("p_boxcar_cratecover05", new Vector3(735.38f, -7047.54f, 41.58f), new Vector3(0f, 0f, 86f), true, true, proplist);
+            spawnproptolist("p_boxcar_cratecover05", new Vector3(758.44f, -7011.64f, 43.23f), new Vector3(0f, 0f, 66f), true, true, proplist);
+            spawnproptolist("p_boxcar_cratecover05", new Vector3(751.45f, -7005.56f, 42.10f), new Vector3(0f, 0f, 44f), true, true, proplist);
+            spawnproptolist("p_boxcar_cratecover05", new Vector3(739.99f, -7031.40f, 41.25f), new Vector3(0f, 0f, 72f), true, true, proplist);
+            spawnproptolist("p_bat_cratestack01x", new Vector3(747.01f, -7011.16f, 41.26f), new Vector3(0f, 0f, -14f), true, true, proplist);
+            spawnproptolist("p_bat_cratestack01x", new Vector3(761.75f, -7036.05f, 45.24f), new Vector3(0f, 0f, -14f), true, true, proplist);
+
+            spawnproptolist("p_campfirecharsml01x", new Vector3(655.17f, -7350.27f, 179.18f), new Vector3(0f, 0f, 0f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(655.81f, -7354.94f, 179.06f), new Vector3(0f, 0f, -176f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(655.44f, -7343.81f, 179.06f), new Vector3(0f, 0f, 14f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(667.92f, -7357.11f, 178.17f), new Vector3(0f, 0f, -136f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(663.2f, -7343.1f, 178.17f), new Vector3(0f, 0f, -14f), true, true, proplist);
+            spawnproptolist("p_crate08x", new Vector3(652.29f, -7353.16f, 179.01f), new Vector3(0f, 0f, -14f), true, true, proplist);
+
+            spawnproptolist("p_campfirecharsml01x", new Vector3(1424.37f, -7322.09f, 80.45f), new Vector3(0f, 0f, 0f), true, true, proplist);
+            spawnproptolist("s_bedarthur01x", new Vector3(1421.07f, -7329.32f, 80.55f), new Vector3(0f, 0f, 96f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(1447.33f, -7330.63f, 80.39f), new Vector3(0f, 0f, -148f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(1414.32f, -7314.53f, 80.16f), new Vector3(0f, 0f, 50f), true, true, proplist);
+
+            // The first fence panel becomes the root, and temprop has to hold it at this point
+            // because the attached panels are placed relative to it.
+            spawnproptolist("p_fencetall_05a", new Vector3(970.34f, -6987.13f, 42.34f), new Vector3(0f, 0f, 16f), true, true, proplist);
+            rootprop = temprop;
+            // Offsets are in the root's local space. Straight panels step 5 units along x, and the
+            // -90 and -270 rows turn the side walls. For example, -32 on x puts the left wall 32
+            // units behind the root.
+            spawnattatchedprop("p_fencetall_05a", new Vector3(5f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(10f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(15f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(-19f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(-24f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(-29f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(-32f, 3f, 0f), new Vector3(0f, 0f, -90f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(-32f, 9f, 0f), new Vector3(0f, 0f, -90f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(-32f, 14f, 0f), new Vector3(0f, 0f, -90f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(-32f, 19f, 0f), new Vector3(0f, 0f, -90f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3( 18f, 3f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 8f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 13f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 18f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 23f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 28f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 33f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+
+
+            spawnproptolist("p_boxcar_cratecover05", new Vector3(956.58f, -7002.55f, 42.21f), new Vector3(0f, 0f, 16f), true, true, proplist);
+            spawnproptolist("p_boxcar_cratecover05", new Vector3(947.70f, -7007.49f, 42.21f), new Vector3(0f, 0f, 0f), true, true, proplist);
+            spawnproptolist("p_boxcar_cratecover05", new Vector3(970.65f, -6946.39f, 42.06f), new Vector3(0f, 0f, 35.7f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(968.4f, -6978.57f, 42.2f), new Vector3(0f, 0f, -90f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(948.82f, -6987.92f, 42.40f), new Vector3(0f, 0f, 110f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(947.27f, -6984.81f, 42.4f), new Vector3(0f, 0f, 110f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(947.33f, -6981.72f, 42.4f), new Vector3(0f, 0f, 110f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(946.06f, -6978.84f, 42.4f), new Vector3(0f, 0f, 110f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(941.66f, -6983.33f, 42.4f), new Vector3(0f, 0f, 110f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(940.85f, -6980.44f, 42.4f), new Vector3(0f, 0f, 110f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(942.06f, -6986.66f, 42.4f), new Vector3(0f, 0f, 110f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(942.73f, -6990.11f, 42.4f), new Vector3(0f, 0f, 110f), true, true, proplist);
+
+            spawnproptolist("p_campfirecharsml01x", new Vector3(972.05f, -6966.96f, 42.18f), new Vector3(0f, 0f, -16f), true, true, proplist);
+
+            spawnproptolist("p_campfirecharsml01x", new Vector3(969.3f, -6762.28f, 42.89f), new Vector3(0f, 0f, 0f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(960.15f, -6768.08f, 40.83f), new Vector3(0f, 0f, 0f), true, true, proplist);
+            spawnproptolist("s_bedarthur01x", new Vector3(1019.92f, -6758.17f, 66.19f), new Vector3(0f, 0f, -66f), true, true, proplist);
+
+            spawnproptolist("p_campfirecharsml01x", new Vector3(1168.46f, -7257.36f, 68.25f), new Vector3(0f, 0f, 114f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(1194.05f, -7221.21f, 68.2f), new Vector3(0f, 0f, -162f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(1187.53f, -7218.43f, 68.53f), new Vector3(0f, 0f, 88f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(1146.99f, -7280.19f, 71.12f), new Vector3(0f, 0f, 60f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(1154.25f, -7279.36f, 70.21f), new Vector3(0f, 0f, 154f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(1178.48f, -7252.9f, 68.25f), new Vector3(0f, 0f, -98f), true, true, proplist);
+            spawnproptolist("p_tentarmypup01x", new Vector3(1158.62f, -7264.75f, 68.09f), new Vector3(0f, 0f, 114f), true, true, proplist);
+            spawnproptolist("p_boxcar_crates01x", new Vector3(1175.69f, -7245.36f, 68.81f), new Vector3(0f, 0f, -62f), true, true, proplist);
+
+            spawnfoodbox("p_boxlrgwicker01x", new Vector3(1176.19f, -7244.92f, 69.74f), new Vector3(0f, 0f, -164f), false);
+            spawnammobox(new Vector3(1184.78f, -7238.87f, 68.7f), new Vector3(0f, 0f, 154f), false);
+
+            spawnammobox(new Vector3(653.01f, -7352.88f, 179.84f), new Vector3(0f, 0f, -180f), false);
+
+            spawnfoodbox("p_boxlrgwicker01x", new Vector3(1427.37f, -7325.35f, 81.27f), new Vector3(0f, 0f, -74f), false);
+            spawnammobox(new Vector3(1429.62f, -7330.77f, 81.4f), new Vector3(0f, 0f, 114f), false);
+
+            spawnammobox(new Vector3(1002.17f, -6746.55f, 62.88f), new Vector3(0f, 0f, -38.4f), false);
+        }
+
+        /// <summary>
+        /// setattack is cleared for the whole batch so the guards start idle, and it is set again
+        /// only after all 21 are spawned and listed. Each spawnped call leaves its ped in newped,
+        /// so the Add and the cenem assignment must come right after that call.
+        /// </summary>
+        void spawnbbguards()
+        {
+            setattack = false;
+            spawnped("mp_male", new Vector3(954.8421f, -7000.345f, 43.15524f), 184.1429f, true);
+            subenemlist.Add(newped);
+            cenem1 = newped;
+            spawnped("mp_male", new Vector3(945.9463f, -7005.493f, 43.02896f), 181.5149f, true);
+            subenemlist.Add(newped);
+            cenem2 = newped;
+            spawnped("mp_male", new Vector3(948.049f, -7005.72f, 43.06894f), 225.9091f, true);
+            subenemlist.Add(newped);
+            cenem3 = newped;
+            spawnped("mp_male", new Vector3(965.1789f, -6989.371f, 43.20087f), 194.1866f, true);
+            subenemlist.Add(newped);
+            cenem4 = newped;
+            spawnped("mp_male", new Vector3(946.4849f, -6990.773f, 43.4084f), 17.16852f, true);
+            subenemlist.Add(newped);
+            cenem5 = newped;
+            spawnped("mp_male", new Vector3(945.1638f, -6983.332f, 43.68944f), 124.1191f, true);
+            subenemlist.Add(newped);
+            cenem6 = newped;
+            spawnped("mp_male", new Vector3(936.8523f, -6975.288f, 44.52589f), 59.90747f, true);
+            subenemlist.Add(newped);
+            cenem7 = newped;
+            spawnped("mp_male", new Vector3(944.9806f, -6975.049f, 43.89685f), 13.66889f, true);
+            subenemlist.Add(newped);
+            cenem8 = newped;
+            spawnped("mp_male", new Vector3(962.7928f, -6971.077f, 43.1004f), 269.9734f, true);
+            subenemlist.Add(newped);
+            cenem9 = newped;
+             spawnped("mp_male", new Vector3(962.2304f, -6973.267f, 43.09924f), 223.8179f, true);
+            subenemlist.Add(newped);
+            cenem10 = newped;
+             spawnped("mp_male", new Vector3(971.9551f, -6946.69f, 43.08457f), 224.0075f, true);
+            subenemlist.Add(newped);
+            cenem11 = newped;
+             spawnped("mp_male", new Vector3(969.5825f, -6948.323f, 43.08693f), 50.18325f, true);
+            subenemlist.Add(newped);
+            cenem12 = newped;
+             spawnped("mp_male", new Vector3(978.2787f, -6946.214f, 43.05686f), 324.618f, true);
+            subenemlist.Add(newped);
+            cenem13 = newped;
+             spawnped("mp_male", new Vector3(958.9908f, -6944.641f, 43.15321f), 226.2593f, true);
+            subenemlist.Add(newped);
+            cenem14 = newped;
+             spawnped("mp_male", new Vector3(958.1427f, -6969.231f, 43.3068f), 62.77479f, true);
+            subenemlist.Add(newped);
+            cenem15 = newped;
+             spawnped("mp_male", new Vector3(950.0284f, -6982.247f, 43.29638f), 285.8118f, true);
+            subenemlist.Add(newped);
+            cenem16 = newped;
+            spawnped("mp_male", new Vector3(955.5681f, -6978.201f, 42.87278f), 247.9403f, true);
+                // Guards 17 to 21 patrol within 9 units of their spawn point, while the others
+                // keep the task spawnped gave them.
+                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+            subenemlist.Add(newped);
+            cenem17 = newped;
+            spawnped("mp_male", new Vector3(963.0792f, -6981.489f, 43.11181f), 319.6877f, true);
+                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+            subenemlist.Add(newped);
+            cenem18 = newped;
+            spawnped("mp_male", new Vector3(965.7054f, -6964.218f, 43.1215f), 359.6147f, true);
+                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+            subenemlist.Add(newped);
+            cenem19 = newped;
+            spawnped("mp_male", new Vector3(945.2992f, -6963.773f, 44.11372f), 111.0306f, true);
+                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+            subenemlist.Add(newped);
+            cenem20 = newped;
+            spawnped("mp_male", new Vector3(974.1829f, -6957.436f, 43.13709f), 69.01892f, true);
+                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+            subenemlist.Add(newped);
+            cenem21 = newped;
+            setattack = true;
+        }
+    }
+    
+
+}
