@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using RDR2;
@@ -18,6 +19,218 @@ namespace WorldWar
 {
     public partial class WorldWar : Script
     {
+        bool badstage, doubletapped, debugdisablesubs, fadeoutsenabled, m8t, created;
+        // The garrison spawners clear it so their guards start idle; every other ped fights.
+        bool setattack = true;
+        int rand1, listlength, lastblipindex, dasda, mai, holdcheck, waitresetdoubletap, possetint;
+        Ped badped, odrisped, temped, newped;
+        Ped cenem1, cenem2, cenem3, cenem4, cenem5, cenem6, cenem7, cenem8, cenem9, cenem10, cenem11, cenem12, cenem13, cenem14, cenem15, cenem16, cenem17, cenem18, cenem19, cenem20, cenem21;
+        Ped senem1, senem2, senem3, senem4, senem5, senem6, senem7, senem8, senem9, senem10, senem11, senem12, senem13, senem14, senem15, senem16, senem18, senem19, senem20, senem21, senem22, senem23, senem24;
+        Ped menem1, menem2, menem3, menem4, menem5, menem6, menem7, menem8, menem9, menem10, menem11, menem12, menem13, menem14, menem15, menem16, menem18, menem19, menem20, menem21, menem22, menem23, menem24, menem25, menem26, menem27;
+        List<Ped> pedlist = new List<Ped>(), subenemlist = new List<Ped>(), secenemlist = new List<Ped>(), mainenemlist = new List<Ped>();
+        List<Blip> bliplist = new List<Blip>();
+        List<Prop> proplist = new List<Prop>();
+        Blip loot1blip;
+        Prop rootprop, temprop;
+        Vehicle tempveh;
+        Vector3 spawn1, spawn2;
+        PointF pointf, fas;
+        TextElement Text1, Text2, Text3, Text4, Text5, Text6, Text7, Text8, Text9;
+        Sprite boxprite, boxpritesel;
+        // Line 1: whether fades are on; line 2: whether subtitles are off.
+        string settingsfile = Path.Combine(Path.GetDirectoryName(typeof(WorldWar).Assembly.Location), "WorldWar.ini");
+
+        public WorldWar()
+        {
+            KeyDown += onKeyDown;
+            Tick += tick;
+        }
+
+        /// <summary>
+        /// The first tick reads the settings, creates the companion beside the player and sets up
+        /// the menu; every tick then draws the prompt or the menu and carries out the order on F1.
+        /// </summary>
+        void tick(object sender, EventArgs e)
+        {
+            createrelations();
+            if (m8t == false)
+            {
+                string[] settings = File.ReadAllLines(settingsfile);
+                fadeoutsenabled = bool.Parse(settings[0]);
+                debugdisablesubs = bool.Parse(settings[1]);
+                World.AddRelationshipGroup("m8tbad");
+                Vector3 playerpos = Game.Player.Character.Position;
+                odrisped = World.CreatePed(new Model("mp_male"), new Vector3(playerpos.X + 2f, playerpos.Y, playerpos.Z), 0f);
+                odrisped.RelationshipGroup = GET_HASH_KEY("m8tbad");
+                pointf = new PointF(110f, 185f);
+                fas = new PointF(95f, 170f);
+                boxprite = new Sprite("generic_textures", "inkroller_1a", new SizeF(290f, 290f), new PointF(95f, 160f), Color.FromArgb(235, Color.Black));
+                Text4 = SetString(new PointF(135, 260), "Zone battle, map 0", 0.35f, Color.White);
+                Text5 = SetString(new PointF(135, 290), "Zone battle, map 1", 0.35f, Color.White);
+                Text6 = SetString(new PointF(135, 320), "Arm the companion", 0.35f, Color.White);
+                Text7 = SetString(new PointF(135, 350), "Fades on/off", 0.35f, Color.White);
+                Text8 = SetString(new PointF(135, 380), "Subtitles on/off", 0.35f, Color.White);
+                Text9 = SetString(new PointF(135, 410), "Close", 0.35f, Color.White);
+                m8t = true;
+                mai = -1;
+            }
+
+            bool wasdoubletapped = doubletapped;
+            doubletap();
+            if (mai == 12131 && doubletapped == true && wasdoubletapped == false)
+            {
+                holdcheck = holdcheck + 1;
+                if (holdcheck == 9)
+                {
+                    holdcheck = 0;
+                }
+            }
+            if (dasda == 1)
+            {
+                dasda = 0;
+                if (mai == 12131)
+                {
+                    mai = 345564;
+                    runorder(holdcheck);
+                }
+            }
+            if (mai == 12131)
+            {
+                draws("Guarma: fight the garrisons", "Guarma: join the garrisons", "Swamp raid", 9);
+                drawsel(170 + 30 * holdcheck);
+            }
+            if ((mai == -1 || mai == 345564) && Game.Player.Character.Position.DistanceTo(odrisped.Position) < 5.9f)
+            {
+                DrawMeatMessage("Press E to give orders");
+            }
+        }
+
+        /// <summary>
+        /// Carries out a row of the orders menu, 0 being the first. The war orders spawn behind a
+        /// fade and end with a subtitle; row 8 only closes the menu.
+        /// </summary>
+        void runorder(int row)
+        {
+            string began = "";
+            if (row < 5)
+            {
+                fade(false, 500);
+            }
+            if (row == 0)
+            {
+                spawnguarmarbeach();
+                spawnbbguards();
+                spawnmainsecguards();
+                spawnmainguarmaguards();
+                began = "The Guarma garrisons stand against you";
+            }
+            if (row == 1)
+            {
+                spawnguarmarbeach();
+                spawnbbguardsgood();
+                spawnmainsecguardsgood();
+                spawnmainguarmaguardsgood();
+                began = "You have joined the Guarma garrisons";
+            }
+            if (row == 2)
+            {
+                spawnveh(new Vector3(2308f, -330f, 41.5f), new Vector3(0f, 0f, 44f), VehicleHash.Rowboat);
+                swampboatspawn();
+                spawnmainswamp();
+                spawnsideswampriver();
+                began = "The swamp raid has begun";
+            }
+            if (row == 3 || row == 4)
+            {
+                setrandzone(row - 3);
+                setrandzoneally(row - 3);
+                spawnblip(spawn1, eBlipSprite.Enemy, "Enemies", true);
+                spawnblip(spawn2, eBlipSprite.Ally, "Allies", true);
+                setattack = true;
+                for (int i = 0; i < 3; i++)
+                {
+                    spawnped("mp_tattoo_male", spawn2, 0f, false);
+                }
+                // Two calls make one enemy, so twenty make ten.
+                for (int i = 0; i < 20; i++)
+                {
+                    spawnenemy(spawn1, 0f);
+                }
+                began = "The zone battle has begun";
+            }
+            if (row < 5)
+            {
+                fade(true, 500);
+                substitle(began);
+            }
+            if (row == 5)
+            {
+                givegunndun(1999408598u, 900);
+            }
+            if (row == 6)
+            {
+                fadeoutsenabled = !fadeoutsenabled;
+                lineChanger(fadeoutsenabled.ToString(), settingsfile, 1);
+            }
+            if (row == 7)
+            {
+                debugdisablesubs = !debugdisablesubs;
+                lineChanger(debugdisablesubs.ToString(), settingsfile, 2);
+            }
+        }
+
+        /// <summary>
+        /// Leaves the ped in newped, in "badder" when bad and "gooder" otherwise; it fights hated
+        /// targets while setattack is true and stands idle at its post while it is false.
+        /// </summary>
+        void spawnped(string model, Vector3 pos, float heading, bool bad)
+        {
+            var pedmodel = new Model(model);
+            pedmodel.Request(10000);
+            newped = World.CreatePed(pedmodel, pos, heading);
+            if (bad == true)
+            {
+                newped.RelationshipGroup = GET_HASH_KEY("badder");
+            }
+            if (bad == false)
+            {
+                newped.RelationshipGroup = GET_HASH_KEY("gooder");
+            }
+            if (setattack == true)
+            {
+                newped.Task.FightAgainstHatedTargets(99999f);
+            }
+        }
+
+        /// <summary>
+        /// Leaves the prop in temprop as well as in list.
+        /// </summary>
+        void spawnproptolist(string model, Vector3 pos, Vector3 rot, bool dynamic, bool placeonground, List<Prop> list)
+        {
+            var propmodel = new Model(model);
+            propmodel.Request(10000);
+            temprop = World.CreateProp(propmodel, pos, rot, dynamic, placeonground);
+            list.Add(temprop);
+        }
+
+        void spawnattatchedprop(string model, Vector3 offset, Vector3 rot, Prop root)
+        {
+            spawnproptolist(model, root.Position, rot, true, false, proplist);
+            temprop.AttachTo(root, offset, rot);
+        }
+
+        void spawnfoodbox(string model, Vector3 pos, Vector3 rot, bool addtolist)
+        {
+            spawnproptolist(model, pos, rot, true, true, proplist);
+            spawnblip(pos, eBlipSprite.Food, "Food", addtolist);
+        }
+
+        void spawnammobox(Vector3 pos, Vector3 rot, bool addtolist)
+        {
+            spawnproptolist("p_ammobox01x", pos, rot, true, true, proplist);
+            spawnblip(pos, eBlipSprite.Ammo, "Ammo", addtolist);
+        }
+
         /// <summary>
         /// Two-call spawner: each call advances a two-step state kept in badstage, so one enemy
         /// takes two calls, the first creating the ped and the second configuring it and adding it
