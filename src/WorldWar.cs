@@ -234,7 +234,8 @@ namespace WorldWar
         /// <summary>
         /// Two-call spawner: each call advances a two-step state kept in badstage, so one enemy
         /// takes two calls, the first creating the ped and the second configuring it and adding it
-        /// to pedlist. The return value is always null because retped is never assigned.
+        /// to pedlist. It returns the ped that the call created or configured, or null when it did
+        /// neither.
         /// </summary>
         Ped returnspawnenemy(Vector3 pos, float heading)
         {
@@ -251,6 +252,7 @@ namespace WorldWar
                 if (model2.IsValid && model2.IsInCdImage)
                 {
                     badped = World.CreatePed(model2, pos, heading);
+                    retped = badped;
                     // Rolled here and read on the following call, so the loadout decision is fixed
                     // at creation time.
                     rand1 = GET_RANDOM_INT_IN_RANGE(0, 10);
@@ -263,6 +265,7 @@ namespace WorldWar
                 // stays true and every later call lands here without creating anything.
                 if (DOES_ENTITY_EXIST(badped))
                 {
+                    retped = badped;
                     badped.Speed = 0.6f;
                     // Putting the ped in the "badder" relationship group is what makes the combat
                     // task below pick targets, because FightAgainstHatedTargets only acts on
@@ -673,9 +676,8 @@ namespace WorldWar
  
 
         /// <summary>
-        /// Each returnspawnenemy call currently returns null, so the ClearTasks calls on temped
-        /// will throw unless temped becomes non-null elsewhere. The method also needs two calls per
-        /// ped; four calls here give two creation steps and two configuration steps.
+        /// The boat crew: returnspawnenemy needs two calls per ped, so four calls here give two
+        /// creation steps and two configuration steps, and ClearTasks leaves each crewman idle.
         /// </summary>
         void swampboatspawn()
         {

@@ -76,8 +76,8 @@ namespace RDR2
             else if (words[0] == "world") describeWorld(output);
             else throw new ArgumentException("unknown command: " + command);
             foreach (string drawn in Screen.Drawn) output.AppendLine("drawn: " + drawn);
-            foreach (string subtitle in Screen.Subtitles) output.AppendLine("subtitle: " + subtitle);
             foreach (string fade in Game.Fades) output.AppendLine("fade: " + fade);
+            foreach (string subtitle in Screen.Subtitles) output.AppendLine("subtitle: " + subtitle);
             Screen.Subtitles.Clear();
             Game.Fades.Clear();
             return output.ToString();
