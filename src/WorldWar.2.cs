@@ -441,15 +441,13 @@ namespace WorldWar
             spawnped("mp_tattoo_male", new Vector3(950.0284f, -6982.247f, 43.29638f), 285.8118f, false);
             pedlist.Add(newped);
             cenem16 = newped;
-            // This one ped is added to pedlist twice and assigned to both cenem17 and cenem18. The
-            // second Add does not spawn a new guard, so pedlist has 21 entries but only 20
-            // distinct peds. Any loop over pedlist visits this guard twice.
             spawnped("mp_tattoo_male", new Vector3(955.5681f, -6978.201f, 42.87278f), 247.9403f, false);
             pedlist.Add(newped);
             cenem17 = newped;
             // The wander order is given to the cenem17 guard, the only patroller in this camp,
             // with a 9-unit radius around its spawn position.
             newped.Task.WanderAround(newped.Position, 9);
+            spawnped("mp_tattoo_male", new Vector3(963.0792f, -6981.489f, 43.11181f), 319.6877f, false);
             pedlist.Add(newped);
             cenem18 = newped;
             spawnped("mp_tattoo_male", new Vector3(965.7054f, -6964.218f, 43.1215f), 359.6147f, false);

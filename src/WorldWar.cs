@@ -232,19 +232,18 @@ namespace WorldWar
         }
 
         /// <summary>
-        /// Two-call spawner: each call advances a two-step state kept in badstage, so one enemy
-        /// takes two calls, the first creating the ped and the second configuring it and adding it
-        /// to pedlist. It returns the ped that the call created or configured, or null when it did
-        /// neither.
+        /// Spawns one enemy a call, in the two steps kept in badstage: the first creates the ped,
+        /// the second configures it and adds it to pedlist. It returns the configured ped, or null
+        /// when the model could not be had.
         /// </summary>
         Ped returnspawnenemy(Vector3 pos, float heading)
         {
             Ped retped = null;
 
-            // First step: only creates the ped and arms the second step. If the model fails to
-            // load or is not in the game files, badstage stays false and the next call tries
-            // again.
-            if (badstage == false)
+            // First step: creates the ped and arms the second step, also when the ped still waiting
+            // for it no longer exists. If the model fails to load or is not in the game files,
+            // badstage is left as it was.
+            if (badstage == false || DOES_ENTITY_EXIST(badped) == false)
             {
                 var model2 = new Model("mp_male");
                 // Waits up to 10000 ms for the model to stream in before the validity check below.
@@ -253,16 +252,15 @@ namespace WorldWar
                 {
                     badped = World.CreatePed(model2, pos, heading);
                     retped = badped;
-                    // Rolled here and read on the following call, so the loadout decision is fixed
-                    // at creation time.
+                    // Rolled here and read in the second step, so the loadout decision is fixed at
+                    // creation time.
                     rand1 = GET_RANDOM_INT_IN_RANGE(0, 10);
                     badstage = true;
                 }
             }
-            else
+            if (badstage == true)
             {
-                // Second step: if the ped created on the previous call no longer exists, badstage
-                // stays true and every later call lands here without creating anything.
+                // Second step, in the same call.
                 if (DOES_ENTITY_EXIST(badped))
                 {
                     retped = badped;
@@ -290,8 +288,7 @@ namespace WorldWar
                     listlength = listlength + 1;
                     pedlist.Add(badped);
 
-                    // Resetting here lets the next call start a new ped; pairs of calls must not
-                    // be interleaved with other callers of badped.
+                    // Resetting here lets the next call start a new ped.
                     badstage = false;
                 }
             }
@@ -299,13 +296,14 @@ namespace WorldWar
         }
 
         /// <summary>
-        /// Same two-call state machine as returnspawnenemy, sharing badstage, badped and rand1, so
-        /// calls to the two methods advance the same state.
+        /// Two-call spawner sharing badstage, badped and rand1 with returnspawnenemy: the first call
+        /// creates the ped, or a new one when the waiting ped no longer exists, and the second
+        /// configures it.
         /// </summary>
         void spawnenemy(Vector3 pos, float heading)
         {
 
-            if (badstage == false)
+            if (badstage == false || DOES_ENTITY_EXIST(badped) == false)
             {
                 var model2 = new Model("mp_male");
                 model2.Request(10000);
@@ -676,8 +674,7 @@ namespace WorldWar
  
 
         /// <summary>
-        /// The boat crew: returnspawnenemy needs two calls per ped, so four calls here give two
-        /// creation steps and two configuration steps, and ClearTasks leaves each crewman idle.
+        /// The boat crew of four: ClearTasks leaves each crewman idle.
         /// </summary>
         void swampboatspawn()
         {
@@ -692,10 +689,6 @@ namespace WorldWar
             temped.Task.ClearTasks(true);
         }
 
-        /// <summary>
-        /// Five calls advance the shared two-step spawner, so they do not create five separately
-        /// configured peds in one pass.
-        /// </summary>
         void spawnmainswamp()
         {
             temped = returnspawnenemy(new Vector3(2415.409f, -922.7526f, 42.18048f), 166.8618f);

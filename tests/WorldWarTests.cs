@@ -96,13 +96,13 @@ public class WorldWarTests
         string chosen = run("key F1", "tick 1");
         Assert.Null(bar(chosen));
         Assert.Contains("subtitle: You have joined the Guarma garrisons", chosen);
-        Assert.Equal(20 + 23 + 26, group("gooder").Count);
+        Assert.Equal(21 + 23 + 26, group("gooder").Count);
         Assert.Empty(group("badder"));
 
         // F1 with the menu shut does nothing, and E opens it again from the first row.
         run("tick 10", "key F1", "tick 1", "key E");
         Assert.Equal(170f, bar(run("tick 1")));
-        Assert.Equal(69, group("gooder").Count);
+        Assert.Equal(70, group("gooder").Count);
         for (int i = 0; i < 8; i++) run("press", "tick 1", "release", "tick 10");
         Assert.Equal(410f, bar(run("tick 1")));
         Assert.Equal(170f, bar(run("press", "tick 1", "release", "tick 10")));
@@ -160,7 +160,7 @@ public class WorldWarTests
     }
 
     [Fact]
-    public void SwampRaidPutsABoatUnderItsCrewAndSevenConfiguredEnemies()
+    public void SwampRaidPutsABoatUnderItsCrewAndAConfiguredEnemyOnEachPoint()
     {
         start();
         string output = choose(3);
@@ -168,11 +168,12 @@ public class WorldWarTests
         Vehicle boat = Assert.Single(World.Vehicles);
         Assert.True(boat.Position.DistanceTo(new Vector3(2308.622f, -329.0553f, 42.00544f)) < 3f);
         List<Ped> enemies = group("badder");
-        Assert.Equal(7, enemies.Count);
+        Assert.Equal(4 + 5 + 5, enemies.Count);
         Assert.All(enemies, p => Assert.Equal(0.6f, p.Speed));
-        Assert.Equal(7, field<List<Ped>>("pedlist").Count);
+        Assert.Equal(14, enemies.Select(p => p.Position).Distinct().Count());
+        Assert.Equal(14, field<List<Ped>>("pedlist").Count);
         // The boat crew's tasks are cleared through what returnspawnenemy returns.
-        Assert.Equal(2, enemies.Count(p => p.Task.Current == "none"));
+        Assert.Equal(4, enemies.Count(p => p.Task.Current == "none"));
     }
 
     [Theory]
