@@ -22,7 +22,7 @@ namespace WorldWar
         bool badstage, doubletapped, debugdisablesubs, fadeoutsenabled, m8t, created;
         // The garrison spawners clear it so their guards start idle; every other ped fights.
         bool setattack = true;
-        int rand1, listlength, lastblipindex, dasda, mai, holdcheck, waitresetdoubletap, possetint;
+        int rand1, listlength, lastblipindex, orderpressed, menustate, selectedrow, waitresetdoubletap, possetint;
         Ped badped, odrisped, temped, newped;
         Ped cenem1, cenem2, cenem3, cenem4, cenem5, cenem6, cenem7, cenem8, cenem9, cenem10, cenem11, cenem12, cenem13, cenem14, cenem15, cenem16, cenem17, cenem18, cenem19, cenem20, cenem21;
         Ped senem1, senem2, senem3, senem4, senem5, senem6, senem7, senem8, senem9, senem10, senem11, senem12, senem13, senem14, senem15, senem16, senem18, senem19, senem20, senem21, senem22, senem23, senem24;
@@ -30,13 +30,13 @@ namespace WorldWar
         List<Ped> pedlist = new List<Ped>(), subenemlist = new List<Ped>(), secenemlist = new List<Ped>(), mainenemlist = new List<Ped>();
         List<Blip> bliplist = new List<Blip>();
         List<Prop> proplist = new List<Prop>();
-        Blip loot1blip;
+        Blip newblip;
         Prop rootprop, temprop;
         Vehicle tempveh;
         Vector3 spawn1, spawn2;
-        PointF pointf, fas;
+        PointF prompttextpos, promptboxpos;
         TextElement Text1, Text2, Text3, Text4, Text5, Text6, Text7, Text8, Text9;
-        Sprite boxprite, boxpritesel;
+        Sprite boxsprite, boxspritesel;
         // Line 1: whether fades are on; line 2: whether subtitles are off.
         string settingsfile = Path.Combine(Path.GetDirectoryName(typeof(WorldWar).Assembly.Location), "WorldWar.ini");
 
@@ -62,9 +62,9 @@ namespace WorldWar
                 Vector3 playerpos = Game.Player.Character.Position;
                 odrisped = World.CreatePed(new Model("mp_male"), new Vector3(playerpos.X + 2f, playerpos.Y, playerpos.Z), 0f);
                 odrisped.RelationshipGroup = GET_HASH_KEY("m8tbad");
-                pointf = new PointF(110f, 185f);
-                fas = new PointF(95f, 170f);
-                boxprite = new Sprite("generic_textures", "inkroller_1a", new SizeF(290f, 290f), new PointF(95f, 160f), Color.FromArgb(235, Color.Black));
+                prompttextpos = new PointF(110f, 185f);
+                promptboxpos = new PointF(95f, 170f);
+                boxsprite = new Sprite("generic_textures", "inkroller_1a", new SizeF(290f, 290f), new PointF(95f, 160f), Color.FromArgb(235, Color.Black));
                 Text4 = SetString(new PointF(135, 260), "Zone battle, map 0", 0.35f, Color.White);
                 Text5 = SetString(new PointF(135, 290), "Zone battle, map 1", 0.35f, Color.White);
                 Text6 = SetString(new PointF(135, 320), "Arm the companion", 0.35f, Color.White);
@@ -72,36 +72,36 @@ namespace WorldWar
                 Text8 = SetString(new PointF(135, 380), "Subtitles on/off", 0.35f, Color.White);
                 Text9 = SetString(new PointF(135, 410), "Close", 0.35f, Color.White);
                 m8t = true;
-                mai = -1;
+                menustate = -1;
             }
 
             bool wasdoubletapped = doubletapped;
             doubletap();
-            if (mai == 12131 && doubletapped == true && wasdoubletapped == false)
+            if (menustate == 12131 && doubletapped == true && wasdoubletapped == false)
             {
-                holdcheck = holdcheck + 1;
-                if (holdcheck == 9)
+                selectedrow = selectedrow + 1;
+                if (selectedrow == 9)
                 {
-                    holdcheck = 0;
+                    selectedrow = 0;
                 }
             }
-            if (dasda == 1)
+            if (orderpressed == 1)
             {
-                dasda = 0;
-                if (mai == 12131)
+                orderpressed = 0;
+                if (menustate == 12131)
                 {
-                    mai = 345564;
-                    runorder(holdcheck);
+                    menustate = 345564;
+                    runorder(selectedrow);
                 }
             }
-            if (mai == 12131)
+            if (menustate == 12131)
             {
                 draws("Guarma: fight the garrisons", "Guarma: join the garrisons", "Swamp raid", 9);
-                drawsel(170 + 30 * holdcheck);
+                drawsel(170 + 30 * selectedrow);
             }
-            if ((mai == -1 || mai == 345564) && Game.Player.Character.Position.DistanceTo(odrisped.Position) < 5.9f)
+            if ((menustate == -1 || menustate == 345564) && Game.Player.Character.Position.DistanceTo(odrisped.Position) < 5.9f)
             {
-                DrawMeatMessage("Press E to give orders");
+                DrawPromptMessage("Press E to give orders");
             }
         }
 
@@ -118,7 +118,7 @@ namespace WorldWar
             }
             if (row == 0)
             {
-                spawnguarmarbeach();
+                spawnguarmabeach();
                 spawnbbguards();
                 spawnmainsecguards();
                 spawnmainguarmaguards();
@@ -126,7 +126,7 @@ namespace WorldWar
             }
             if (row == 1)
             {
-                spawnguarmarbeach();
+                spawnguarmabeach();
                 spawnbbguardsgood();
                 spawnmainsecguardsgood();
                 spawnmainguarmaguardsgood();
@@ -161,11 +161,11 @@ namespace WorldWar
             if (row < 5)
             {
                 fade(true, 500);
-                substitle(began);
+                subtitle(began);
             }
             if (row == 5)
             {
-                givegunndun(1999408598u, 900);
+                givegun(1999408598u, 900);
             }
             if (row == 6)
             {
@@ -213,7 +213,7 @@ namespace WorldWar
             list.Add(temprop);
         }
 
-        void spawnattatchedprop(string model, Vector3 offset, Vector3 rot, Prop root)
+        void spawnattachedprop(string model, Vector3 offset, Vector3 rot, Prop root)
         {
             spawnproptolist(model, root.Position, rot, true, false, proplist);
             temprop.AttachTo(root, offset, rot);
@@ -245,12 +245,12 @@ namespace WorldWar
             // badstage is left as it was.
             if (badstage == false || DOES_ENTITY_EXIST(badped) == false)
             {
-                var model2 = new Model("mp_male");
+                var pedmodel = new Model("mp_male");
                 // Waits up to 10000 ms for the model to stream in before the validity check below.
-                model2.Request(10000);
-                if (model2.IsValid && model2.IsInCdImage)
+                pedmodel.Request(10000);
+                if (pedmodel.IsValid && pedmodel.IsInCdImage)
                 {
-                    badped = World.CreatePed(model2, pos, heading);
+                    badped = World.CreatePed(pedmodel, pos, heading);
                     retped = badped;
                     // Rolled here and read in the second step, so the loadout decision is fixed at
                     // creation time.
@@ -305,11 +305,11 @@ namespace WorldWar
 
             if (badstage == false || DOES_ENTITY_EXIST(badped) == false)
             {
-                var model2 = new Model("mp_male");
-                model2.Request(10000);
-                if (model2.IsValid && model2.IsInCdImage)
+                var pedmodel = new Model("mp_male");
+                pedmodel.Request(10000);
+                if (pedmodel.IsValid && pedmodel.IsInCdImage)
                 {
-                    badped = World.CreatePed(model2, pos, heading);
+                    badped = World.CreatePed(pedmodel, pos, heading);
                     rand1 = GET_RANDOM_INT_IN_RANGE(0, 10);
                     badstage = true;
                 }
@@ -341,20 +341,20 @@ namespace WorldWar
         }
 
         /// <summary>
-        /// loot1blip is overwritten on every call, so it always refers to the most recent blip,
+        /// newblip is overwritten on every call, so it always refers to the most recent blip,
         /// whether or not that blip was listed.
         /// </summary>
         void spawnblip(Vector3 c, eBlipSprite blipt, string name, bool addtolist)
         {
-            loot1blip = World.CreateBlip(c);
-            loot1blip.Label = name;
-            loot1blip.Sprite = blipt;
+            newblip = World.CreateBlip(c);
+            newblip.Label = name;
+            newblip.Sprite = blipt;
             if (addtolist == true)
             {
-                bliplist.Add(loot1blip);
+                bliplist.Add(newblip);
                 // IndexOf searches from the front, so right after an Add this is the last index
                 // unless the same blip was already in the list.
-                lastblipindex = bliplist.IndexOf(loot1blip);
+                lastblipindex = bliplist.IndexOf(newblip);
             }
         }
 
@@ -368,29 +368,29 @@ namespace WorldWar
             {
                 if (e.KeyCode == Keys.F1)
                 {
-                    dasda = 1;
+                    orderpressed = 1;
                 }
             }
 
             if (e.KeyCode == Keys.E)
             {
                 // The E key only opens the interaction from the two idle states -1 and 345564. In
-                // both cases the player must stand within 5.9 units of odrisped, and holdcheck is
+                // both cases the player must stand within 5.9 units of odrisped, and selectedrow is
                 // reset before moving to 12131.
-                if (mai == -1)
+                if (menustate == -1)
                 {
                     if (Game.Player.Character.Position.DistanceTo(odrisped.Position) < 5.9f)
                     {
-                        holdcheck = 0;
-                        mai = 12131;
+                        selectedrow = 0;
+                        menustate = 12131;
                     }
                 }
-                if (mai == 345564)
+                if (menustate == 345564)
                 {
                     if (Game.Player.Character.Position.DistanceTo(odrisped.Position) < 5.9f)
                     {
-                        holdcheck = 0;
-                        mai = 12131;
+                        selectedrow = 0;
+                        menustate = 12131;
                     }
                 }
             }
@@ -509,7 +509,7 @@ namespace WorldWar
             File.WriteAllLines(fileName, arrLine);
         }
 
-        void substitle(string text)
+        void subtitle(string text)
         {
             if (debugdisablesubs == false)
             {
@@ -519,22 +519,22 @@ namespace WorldWar
 
         /// <summary>
         /// The text is drawn before the box sprite, so depending on draw order the box may cover
-        /// the text. Both use pointf and fas, which are set elsewhere.
+        /// the text. Both use prompttextpos and promptboxpos, which are set elsewhere.
         /// </summary>
-        void DrawMeatMessage (string message)
+        void DrawPromptMessage (string message)
         {
-                TextElement Text1 = new TextElement(message, pointf, 0.4f);
+                TextElement Text1 = new TextElement(message, prompttextpos, 0.4f);
                 Text1.Draw();
                 // Alpha 235 out of 255 gives a nearly opaque black backing.
-                Sprite boxprite = new Sprite("generic_textures", "inkroller_1a", new SizeF(290f, 75f), fas, Color.FromArgb(235, Color.Black));
-                boxprite.Draw();
+                Sprite boxsprite = new Sprite("generic_textures", "inkroller_1a", new SizeF(290f, 75f), promptboxpos, Color.FromArgb(235, Color.Black));
+                boxsprite.Draw();
         }
 
         /// <summary>
         /// The "m8tbad" group is set to like the player's group before arming odrisped, so the
         /// newly armed ped is not treated as hostile.
         /// </summary>
-        void givegunndun(uint hash, int ammo)
+        void givegun(uint hash, int ammo)
         {
             World.SetRelationshipBetweenGroups(eRelationshipType.Like, GET_HASH_KEY("m8tbad"), Game.Player.Character.RelationshipGroup);
             odrisped.Weapons.Give(hash, ammo);
@@ -553,7 +553,7 @@ namespace WorldWar
         /// <summary>
         /// Draws prompt lines 2 to 9 only, without line 1 or the background box.
         /// </summary>
-        void sad ()
+        void drawotherstrings()
         {
             Text2.Draw();
             Text3.Draw();
@@ -581,7 +581,7 @@ namespace WorldWar
         /// </summary>
         void draws(string text1, string text2, string text3, int howmanyprompts)
         {
-            boxprite.Draw();
+            boxsprite.Draw();
             // The rows are 30 pixels apart starting at y 170, so row n sits at 170 + 30·(n−1); row
             // 3 is at 230.
             Text1 = SetString(new PointF(135, 170), text1, 0.35f, Color.White);
@@ -667,8 +667,8 @@ namespace WorldWar
         /// </summary>
         void drawsel(float pos)
         {
-            boxpritesel = new Sprite("generic_textures", "inkroller_1a", new SizeF(290, 30f), new PointF(95f, pos), Color.FromArgb(235, Color.Red));
-            boxpritesel.Draw();
+            boxspritesel = new Sprite("generic_textures", "inkroller_1a", new SizeF(290, 30f), new PointF(95f, pos), Color.FromArgb(235, Color.Red));
+            boxspritesel.Draw();
         }
 
  
@@ -732,7 +732,7 @@ namespace WorldWar
         /// Builds the beach camps. Every piece goes into proplist, but the supply boxes are created
         /// through their own helpers.
         /// </summary>
-        void spawnguarmarbeach()
+        void spawnguarmabeach()
         {
             spawnproptolist("p_boxcar_cratecover05", new Vector3(735.38f, -7047.54f, 41.58f), new Vector3(0f, 0f, 86f), true, true, proplist);
             spawnproptolist("p_boxcar_cratecover05", new Vector3(758.44f, -7011.64f, 43.23f), new Vector3(0f, 0f, 66f), true, true, proplist);
@@ -760,23 +760,23 @@ namespace WorldWar
             // Offsets are in the root's local space. Straight panels step 5 units along x, and the
             // -90 and -270 rows turn the side walls. For example, -32 on x puts the left wall 32
             // units behind the root.
-            spawnattatchedprop("p_fencetall_05a", new Vector3(5f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(10f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(15f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(-19f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(-24f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(-29f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(-32f, 3f, 0f), new Vector3(0f, 0f, -90f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(-32f, 9f, 0f), new Vector3(0f, 0f, -90f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(-32f, 14f, 0f), new Vector3(0f, 0f, -90f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(-32f, 19f, 0f), new Vector3(0f, 0f, -90f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3( 18f, 3f, 0f), new Vector3(0f, 0f, -270f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 8f, 0f), new Vector3(0f, 0f, -270f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 13f, 0f), new Vector3(0f, 0f, -270f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 18f, 0f), new Vector3(0f, 0f, -270f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 23f, 0f), new Vector3(0f, 0f, -270f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 28f, 0f), new Vector3(0f, 0f, -270f), rootprop);
-            spawnattatchedprop("p_fencetall_05a", new Vector3(18f, 33f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(5f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(10f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(15f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(-19f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(-24f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(-29f, 0f, 0f), new Vector3(0f, 0f, 0f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(-32f, 3f, 0f), new Vector3(0f, 0f, -90f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(-32f, 9f, 0f), new Vector3(0f, 0f, -90f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(-32f, 14f, 0f), new Vector3(0f, 0f, -90f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(-32f, 19f, 0f), new Vector3(0f, 0f, -90f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3( 18f, 3f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(18f, 8f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(18f, 13f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(18f, 18f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(18f, 23f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(18f, 28f, 0f), new Vector3(0f, 0f, -270f), rootprop);
+            spawnattachedprop("p_fencetall_05a", new Vector3(18f, 33f, 0f), new Vector3(0f, 0f, -270f), rootprop);
 
 
             spawnproptolist("p_boxcar_cratecover05", new Vector3(956.58f, -7002.55f, 42.21f), new Vector3(0f, 0f, 16f), true, true, proplist);
