@@ -691,21 +691,21 @@ namespace WorldWar
 
         void spawnmainswamp()
         {
-            temped = returnspawnenemy(new Vector3(2415.409f, -922.7526f, 42.18048f), 166.8618f);
-            temped = returnspawnenemy(new Vector3(2433.232f, -917.6932f, 41.6178f), 94.13973f);
-            temped = returnspawnenemy(new Vector3(2437.753f, -914.5434f, 41.54479f), 275.2649f);
-            temped = returnspawnenemy(new Vector3(2463.585f, -896.1458f, 42.25134f), 57.31356f);
-            temped = returnspawnenemy(new Vector3(2452.184f, -902.1816f, 41.82688f), 113.6868f);
+            returnspawnenemy(new Vector3(2415.409f, -922.7526f, 42.18048f), 166.8618f);
+            returnspawnenemy(new Vector3(2433.232f, -917.6932f, 41.6178f), 94.13973f);
+            returnspawnenemy(new Vector3(2437.753f, -914.5434f, 41.54479f), 275.2649f);
+            returnspawnenemy(new Vector3(2463.585f, -896.1458f, 42.25134f), 57.31356f);
+            returnspawnenemy(new Vector3(2452.184f, -902.1816f, 41.82688f), 113.6868f);
 
         }
 
         void spawnsideswampriver()
         {
-            temped = returnspawnenemy(new Vector3(2703.354f, -239.2041f, 41.76449f), 60.7051f);
-            temped = returnspawnenemy(new Vector3(2713.324f, -246.9135f, 41.80795f), 120.5083f);
-            temped = returnspawnenemy(new Vector3(2738.391f, -247.9285f, 42.08923f), 153.4419f);
-            temped = returnspawnenemy(new Vector3(2739.535f, -238.0461f, 42.1581f), 134.4225f);
-            temped = returnspawnenemy(new Vector3(2739.128f, -231.4252f, 42.09209f), 146.4265f);
+            returnspawnenemy(new Vector3(2703.354f, -239.2041f, 41.76449f), 60.7051f);
+            returnspawnenemy(new Vector3(2713.324f, -246.9135f, 41.80795f), 120.5083f);
+            returnspawnenemy(new Vector3(2738.391f, -247.9285f, 42.08923f), 153.4419f);
+            returnspawnenemy(new Vector3(2739.535f, -238.0461f, 42.1581f), 134.4225f);
+            returnspawnenemy(new Vector3(2739.128f, -231.4252f, 42.09209f), 146.4265f);
 
         }
 
@@ -877,23 +877,23 @@ namespace WorldWar
             spawnped("mp_male", new Vector3(955.5681f, -6978.201f, 42.87278f), 247.9403f, true);
                 // Guards 17 to 21 patrol within 9 units of their spawn point, while the others
                 // keep the task spawnped gave them.
-                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+                newped.Task.WanderAround(newped.Position, 9f);
             subenemlist.Add(newped);
             cenem17 = newped;
             spawnped("mp_male", new Vector3(963.0792f, -6981.489f, 43.11181f), 319.6877f, true);
-                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+                newped.Task.WanderAround(newped.Position, 9f);
             subenemlist.Add(newped);
             cenem18 = newped;
             spawnped("mp_male", new Vector3(965.7054f, -6964.218f, 43.1215f), 359.6147f, true);
-                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+                newped.Task.WanderAround(newped.Position, 9f);
             subenemlist.Add(newped);
             cenem19 = newped;
             spawnped("mp_male", new Vector3(945.2992f, -6963.773f, 44.11372f), 111.0306f, true);
-                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+                newped.Task.WanderAround(newped.Position, 9f);
             subenemlist.Add(newped);
             cenem20 = newped;
             spawnped("mp_male", new Vector3(974.1829f, -6957.436f, 43.13709f), 69.01892f, true);
-                newped.Task.WanderAround(((Entity)newped).Position, 9f);
+                newped.Task.WanderAround(newped.Position, 9f);
             subenemlist.Add(newped);
             cenem21 = newped;
             setattack = true;
