@@ -251,7 +251,6 @@ namespace WorldWar
                 if (pedmodel.IsValid && pedmodel.IsInCdImage)
                 {
                     badped = World.CreatePed(pedmodel, pos, heading);
-                    retped = badped;
                     // Rolled here and read in the second step, so the loadout decision is fixed at
                     // creation time.
                     rand1 = GET_RANDOM_INT_IN_RANGE(0, 10);
